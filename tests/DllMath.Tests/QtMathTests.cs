@@ -25,6 +25,8 @@ namespace DllMath.Tests
             Assert.Equal(45, QtMath.getAngle(new Line(0, 0, 10, 0), new Line(5, 5, 15, 15)));
             Assert.Equal(135, QtMath.getAngle(pos(10, 0), pos(0, 0), pos(-10, 10)));
             Assert.Equal(180, QtMath.getAngle(new double[] { 0, 0, 0, 0, 5, 5 }));
+            Assert.Equal(90, QtMath.getAngle(new Line(0, 0, -4, -4), new Line(0, 0, -8, 8)));
+            Assert.Equal(180, QtMath.getAngle(new Line(0, 0, -4, -4), new Line(0, 0, 12, 12)));
         }
 
         [Fact]
@@ -47,6 +49,12 @@ namespace DllMath.Tests
             Assert.Equal(6, QtMath.getDistance(new Line(0, 0, 10, 0), pos(5, 6)), 3);
             Assert.Equal(6, QtMath.getDistance(pos(0, 0), pos(10, 0), pos(5, -6)), 3);
             Assert.Equal(6, QtMath.getDistance(new PointF(0, 0), new PointF(0, 10), new PointF(6, 5)), 3);
+            Assert.Equal(0, QtMath.getDistance(new Line(0, 0, 3, 3), pos(-6, -6)));
+            Assert.Equal(0, QtMath.getDistance(pos(0, 0), pos(3, 3), pos(-6, -6)));
+            Assert.Equal(0, QtMath.getDistance(new PointF(0, 0), new PointF(3, 3), new PointF(-6, -6)));
+            Assert.Equal(5, QtMath.getDistance(new Line(1, 1, 1, 1), pos(4, 5)), 3);
+            Assert.Equal(5, QtMath.getDistance(pos(1, 1), pos(1, 1), pos(4, 5)), 3);
+            Assert.Equal(5, QtMath.getDistance(new PointF(1, 1), new PointF(1, 1), new PointF(4, 5)), 3);
         }
 
         [Fact]

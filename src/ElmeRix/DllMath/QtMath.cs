@@ -66,8 +66,8 @@ namespace DllMath
                 return 180;
             }
             double p = (a + b + c) / 2;
-            double S = Math.Sqrt(p * (p - a) * (p - b) * (p - c));
-            double value = Math.Round(180 * Math.Asin(2 * S / (a * b)) / 3.14, 1);
+            double S = Math.Sqrt(Math.Max(0, p * (p - a) * (p - b) * (p - c)));
+            double value = Math.Round(180 * Math.Asin(Math.Min(1, 2 * S / (a * b))) / 3.14, 1);
             if (a * a + b * b < c * c)
                 value = 180 - value;
             return value;
@@ -84,8 +84,8 @@ namespace DllMath
             float b = getDistance(line.p2, pos3);
             float c = getDistance(line.p1, pos3);
             float p = (a + b + c) / 2;
-            float S = (float)Math.Sqrt(p * (p - a) * (p - b) * (p - c));
-            float h = S * 2 / a;
+            float S = (float)Math.Sqrt(Math.Max(0, p * (p - a) * (p - b) * (p - c)));
+            float h = a == 0 ? b : S * 2 / a;
             return h;
         }
 
@@ -96,8 +96,8 @@ namespace DllMath
             float b = getDistance(pos2, pos3);
             float c = getDistance(pos1, pos3);
             float p = (a + b + c) / 2;
-            float S = (float)Math.Sqrt(p * (p - a) * (p - b) * (p - c));
-            float h = S * 2 / a;
+            float S = (float)Math.Sqrt(Math.Max(0, p * (p - a) * (p - b) * (p - c)));
+            float h = a == 0 ? b : S * 2 / a;
             return h;
         }
 
@@ -114,8 +114,8 @@ namespace DllMath
             float b = getDistance(p22, p33);
             float c = getDistance(p11, p33);
             float p = (a + b + c) / 2;
-            float S = (float)Math.Sqrt(p * (p - a) * (p - b) * (p - c));
-            float h = S * 2 / a;
+            float S = (float)Math.Sqrt(Math.Max(0, p * (p - a) * (p - b) * (p - c)));
+            float h = a == 0 ? b : S * 2 / a;
             return h;
         }
 
