@@ -10,8 +10,7 @@ namespace DllMath
         public static float getAngle(Line l)
         {
             Line l2 = new Line(0, 0, 100, 0);
-            float angle = (float)getAngle(l, l2);
-            return angle;
+            return (float)getAngle(l, l2);
         }
 
         public static float getLength(Rectangle r)
