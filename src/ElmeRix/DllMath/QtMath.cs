@@ -286,7 +286,7 @@ namespace DllMath
                         }
                         else
                         {
-                            float x = (float)(lineFirstKB * lineFirstStar.X - lineSecondKB * lineSecondStar.X - lineFirstStar.Y + lineSecondStar.Y) / (lineFirstKB - lineSecondKB);
+                            float x = (lineFirstKB * lineFirstStar.X - lineSecondKB * lineSecondStar.X - lineFirstStar.Y + lineSecondStar.Y) / (lineFirstKB - lineSecondKB);
                             float y = lineFirstKB * x - lineFirstKB * lineFirstStar.X + lineFirstStar.Y;
                             return new POS(x, y, -1, -1, -10000000, 10000000);
                         }
